@@ -25,25 +25,23 @@ namespace Obsalin
 		/// <summary>
 		/// blocks requests to these URL patterns once the CoreWebView2 is ready
 		/// </summary>
-		public void InitFilterUrl(string[] urls, CoreWebView2WebResourceContext context)
+		public async void InitFilterUrl(string[] urls, CoreWebView2WebResourceContext context)
 		{
-			CoreWebView2InitializationCompleted += (sender, e) =>
-			{
-				if (!e.IsSuccess)
-					return;
-				foreach (var url in urls)
-					CoreWebView2.AddWebResourceRequestedFilter(url, context);
-				CoreWebView2.WebResourceRequested += (s, a) =>
-					a.Response = CoreWebView2.Environment.CreateWebResourceResponse(null, 403, "Blocked", "");
-			};
 			try
 			{
-				EnsureCoreWebView2Async().ContinueWith(t => t.Exception);
+				await EnsureCoreWebView2Async();
 			}
-			catch (DllNotFoundException)
+			catch (Exception)
 			{
-				// no WebView2 runtime here: the browser stays blank
+				return; // no WebView2 runtime here: the browser stays blank
 			}
+			foreach (var url in urls)
+				CoreWebView2.AddWebResourceRequestedFilter(url, context);
+			CoreWebView2.WebResourceRequested -= Block;
+			CoreWebView2.WebResourceRequested += Block;
 		}
+
+		private void Block(object sender, CoreWebView2WebResourceRequestedEventArgs e) =>
+			e.Response = CoreWebView2.Environment.CreateWebResourceResponse(null, 403, "Blocked", "");
 	}
 }

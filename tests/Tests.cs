@@ -188,14 +188,17 @@ public class Tests
 		{
 			form.Session.Cfg.IsSaveOnlyHasPhone = onlyHasPhone;
 			F<TextBox>(form, "LimitResults").Text = limit;
-			F<Button>(form, "BtnProses").PerformClick();
-			Assert.True(Until(() => !form.Session.IsProcessing));
-			Assert.Equal(listings, form.Session.ListIds.Count);
-			Assert.Equal(leads, F<LeadGrid>(form, "Result").Datas.Count);
-			Assert.Equal(listings, F<ProgressBar>(form, "Progres").Value);
-			Assert.Equal("Start", F<Button>(form, "BtnProses").Text);
-			Assert.Equal(leads > 0, F<Button>(form, "BtnExportToExcel").Visible);
-			Assert.True(F<ComboBox>(form, "Category").Enabled);
+			for (var run = 0; run < 2; run++) // a second run starts afresh
+			{
+				F<Button>(form, "BtnProses").PerformClick();
+				Assert.True(Until(() => !form.Session.IsProcessing));
+				Assert.Equal(listings, form.Session.ListIds.Count);
+				Assert.Equal(leads, F<LeadGrid>(form, "Result").Datas.Count);
+				Assert.Equal(listings, F<ProgressBar>(form, "Progres").Value);
+				Assert.Equal("Start", F<Button>(form, "BtnProses").Text);
+				Assert.Equal(leads > 0, F<Button>(form, "BtnExportToExcel").Visible);
+				Assert.True(F<ComboBox>(form, "Category").Enabled);
+			}
 		}
 	}
 
