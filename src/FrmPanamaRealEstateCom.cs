@@ -58,8 +58,13 @@ namespace Obsalin
 				EndProses();
 				return;
 			}
+			if (!int.TryParse(LimitResults.Text == "" ? "0" : LimitResults.Text, out var limit))
+			{
+				MessageBox.Show(this, "\"" + LimitResults.Text + "\" is not a number.", Text);
+				return;
+			}
 			Session.Category = Category.Text;
-			Session.TargetLimit = LimitResults.Text == "" ? 0 : Convert.ToInt32(LimitResults.Text);
+			Session.TargetLimit = limit;
 			Session.Page = 1;
 			Session.Targets.Clear();
 			Session.ListIds.Clear();
@@ -201,7 +206,7 @@ namespace Obsalin
 			timerSaveSetting.Enabled = false;
 			timerSaveToDb.Enabled = false;
 
-			Session.LastUpdate = DateTime.Now;
+			Session.LastUpdate = DateTime.UtcNow;
 			SaveSession(false);
 		}
 

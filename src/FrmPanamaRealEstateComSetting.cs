@@ -145,6 +145,14 @@ namespace Obsalin
 					IntervalDetailMax.Text = "0";
 				if (StringHelper.Right(FilterUrls.Text, 1) == "\n")
 					FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
+				var notNumber = new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }.FirstOrDefault(x => !int.TryParse(x.Text, out _));
+				if (notNumber != null)
+				{
+					DialogResult = DialogResult.None;
+					MessageBox.Show(this, LblInterval.Text + ": \"" + notNumber.Text + "\" is not a number.", Text);
+					notNumber.Focus();
+					return;
+				}
 				step = 3;
 
 				Session.Cfg.Username = Username.Text;
@@ -157,7 +165,7 @@ namespace Obsalin
 				Session.Cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
 				Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
 				Session.Cfg.FilterUrls = FilterUrls.Text;
-				Session.LastUpdate = DateTime.Now;
+				Session.LastUpdate = DateTime.UtcNow;
 			}
 			catch (Exception ex)
 			{

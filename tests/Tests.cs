@@ -60,6 +60,15 @@ public class Tests
 		Application.Idle += idle;
 	}
 
+	// Runs the action, closing each message box that it opens.
+	private static void ClosingMessages(Action action)
+	{
+		var open = Application.OpenForms.Cast<Form>().ToList();
+		EventHandler idle = (s, e) => Application.OpenForms.Cast<Form>().Except(open).ToList().ForEach(f => f.Close());
+		Application.Idle += idle;
+		try { action(); } finally { Application.Idle -= idle; }
+	}
+
 	[Fact]
 	public void UserJson_ReadsIntoIndonetworkUser()
 	{
@@ -109,6 +118,8 @@ public class Tests
 	[Fact]
 	public void Options_OkStoresSettings_KeptAfterRestart()
 	{
+		bool keptOpen = false;
+		string userAfterBadOk = null;
 		using (var form = Open(NewSession()))
 		{
 			OnOptions(dialog =>
@@ -117,11 +128,18 @@ public class Tests
 				F<TextBox>(dialog, "Password").Text = "secret";
 				F<TextBox>(dialog, "IntervalListMin").Text = "";
 				F<TextBox>(dialog, "IntervalListMax").Text = "3";
+				F<TextBox>(dialog, "IntervalDetailMax").Text = "abc";
 				F<TextBox>(dialog, "FilterUrls").Text = "https://ads.example/*\n";
+				ClosingMessages(F<Button>(dialog, "btnOK").PerformClick);
+				keptOpen = dialog.Visible && dialog.DialogResult == DialogResult.None;
+				userAfterBadOk = form.Session.Cfg.Username;
+				F<TextBox>(dialog, "IntervalDetailMax").Text = "4";
 				F<Button>(dialog, "btnOK").PerformClick();
 			});
 			F<Button>(form, "BtnOtherOptions").PerformClick();
 		}
+		Assert.True(keptOpen);
+		Assert.Equal("", userAfterBadOk);
 		var cfg = new FrmPanamaRealEstateCom().Session.Cfg;
 		Assert.Equal("bob", cfg.Username);
 		Assert.NotEqual("secret", cfg.Password);
@@ -182,6 +200,7 @@ public class Tests
 	[InlineData("10", true, 3, 2)]
 	[InlineData("2", false, 2, 2)]
 	[InlineData("", false, 0, 0)]
+	[InlineData("abc", false, 0, 0)]
 	public void Run_FetchesListingsUpToLimit(string limit, bool onlyHasPhone, int listings, int leads)
 	{
 		using (var form = Open(NewSession()))
@@ -190,7 +209,7 @@ public class Tests
 			F<TextBox>(form, "LimitResults").Text = limit;
 			for (var run = 0; run < 2; run++) // a second run starts afresh
 			{
-				F<Button>(form, "BtnProses").PerformClick();
+				ClosingMessages(F<Button>(form, "BtnProses").PerformClick);
 				Assert.True(Until(() => !form.Session.IsProcessing));
 				Assert.Equal(listings, form.Session.ListIds.Count);
 				Assert.Equal(leads, F<LeadGrid>(form, "Result").Datas.Count);
