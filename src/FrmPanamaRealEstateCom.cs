@@ -7,15 +7,8 @@ using AngleSharp;
 using AngleSharp.Dom;
 using AngleSharp.Html.Dom;
 using Microsoft.Web.WebView2.Core;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using Obsalin.FormsShared;
-using Serenity.Services;
-using Sunny.UI;
 using Z.ExtensionMethods;
-using Console = System.Console;
-using Convert = System.Convert;
-using Form = System.Windows.Forms.Form;
 
 namespace Obsalin
 {

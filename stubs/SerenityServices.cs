@@ -1,2 +1,0 @@
-// Stand-in for the Serenity.Services namespace that the main form imports; nothing in it is used.
-namespace Serenity.Services { }
