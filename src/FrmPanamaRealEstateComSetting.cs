@@ -1,5 +1,6 @@
 using Sunny.UI;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -112,8 +113,7 @@ namespace Obsalin
 
 		private void BtnReset_Click(object sender, EventArgs e)
 		{
-			var DefCfg = new AppSettings();
-			SetCfg(DefCfg);
+			SetCfg(new AppSettings());
 		}
 
 		private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -226,16 +226,16 @@ namespace Obsalin
 			{
 				FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("₫", "");
 				Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
-				if ((!string.IsNullOrEmpty(PhoneFormat.Text)) & !string.IsNullOrEmpty(FilterPhoneInitial.Text))
+				if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
 				{
 					string TemplatePhone = StringHelper.GetBetween(PhoneFormat.Text, "(***) ***-***", "****");
 					if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
 					{
 						string[] Inis = FilterPhoneInitial.Text.Split('|');
-						var ListPhone = new System.Collections.Generic.List<string>();
+						var ListPhone = new List<string>();
 						foreach (string Ini in Inis)
 							ListPhone.Add(TemplatePhone + Ini + "****");
-						PhoneNormal = string.Join("，", (System.Collections.Generic.IEnumerable<string>)ListPhone);
+						PhoneNormal = string.Join("，", ListPhone);
 					}
 				}
 			}
