@@ -123,7 +123,7 @@ namespace Obsalin
 						Session.Results.Add(lead);
 					Session.ListIds.Add(target.Id);
 					Result.Datas = Session.Results;
-					pbLoading_Click();
+					StepProgress();
 				}
 			}
 			catch (Exception ex)
@@ -203,7 +203,7 @@ namespace Obsalin
 			SaveSession(false);
 		}
 
-		private void pbLoading_Click()
+		private void StepProgress()
 		{
 			Progres.Value += 1;
 		}
